@@ -1,0 +1,402 @@
+using Microsoft.VisualBasic;
+using Microsoft.VisualBasic.CompilerServices;
+using Microsoft.Win32;
+using System;
+using System.Data;
+using System.Runtime.CompilerServices;
+namespace MT2312
+{
+	public partial class mFrmMT2312 : System.Windows.Forms.Form
+	{
+		/// <summary>
+		/// Feeds every row of gudtOutTable_1 on the shared detail form into gdtbMain. Type only
+		/// picks the code passed on to subRowData_Syori, and every branch reads the same source
+		/// table. A Type outside 1 to 12 matches no case, so nothing is merged. An empty source
+		/// table also leaves gdtbMain unchanged.
+		/// </summary>
+		private void subdtbData_To_dtbMain_Syori(int Type)
+		{
+			Frm集計明細.mFrm集計明細 Frm集計明細New = ModMT2312_Main.gFrm集計明細;
+			int i;
+			int iX;
+			switch (Type)
+			{
+				case 1:
+                    iX = Frm集計明細New.gudtOutTable_1.Rows.Count;
+				    
+					for (i = 0; i <= (iX - 1); i++)
+					{
+						subRowData_Syori(1, Frm集計明細New.gudtOutTable_1.Rows[i]);
+					}
+					break;
+				case 2:
+                    iX = Frm集計明細New.gudtOutTable_1.Rows.Count;
+				    for (i = 0; i <= (iX - 1); i++)
+					{
+						subRowData_Syori(2, Frm集計明細New.gudtOutTable_1.Rows[i]);
+					}
+					break;
+				case 3:
+                    iX = Frm集計明細New.gudtOutTable_1.Rows.Count;
+				    for (i = 0; i <= (iX - 1); i++)
+					{
+						subRowData_Syori(3, Frm集計明細New.gudtOutTable_1.Rows[i]);
+					}
+					break;
+				case 4:
+                    iX = Frm集計明細New.gudtOutTable_1.Rows.Count;
+				    for (i = 0; i <= (iX - 1); i++)
+					{
+						subRowData_Syori(4, Frm集計明細New.gudtOutTable_1.Rows[i]);
+					}
+					break;
+				case 5:
+                    iX = Frm集計明細New.gudtOutTable_1.Rows.Count;
+				    for (i = 0; i <= (iX - 1); i++)
+					{
+						subRowData_Syori(5, Frm集計明細New.gudtOutTable_1.Rows[i]);
+					}
+					break;
+				case 6:
+                    iX = Frm集計明細New.gudtOutTable_1.Rows.Count;
+				    for (i = 0; i <= (iX - 1); i++)
+					{
+						subRowData_Syori(6, Frm集計明細New.gudtOutTable_1.Rows[i]);
+					}
+					break;
+				case 7:
+                    iX = Frm集計明細New.gudtOutTable_1.Rows.Count;
+				    for (i = 0; i <= (iX - 1); i++)
+					{
+						subRowData_Syori(7, Frm集計明細New.gudtOutTable_1.Rows[i]);
+					}
+					break;
+				case 8:
+                    iX = Frm集計明細New.gudtOutTable_1.Rows.Count;
+				    for (i = 0; i <= (iX - 1); i++)
+					{
+						subRowData_Syori(8, Frm集計明細New.gudtOutTable_1.Rows[i]);
+					}
+					break;
+				case 9:
+                    iX = Frm集計明細New.gudtOutTable_1.Rows.Count;
+				    for (i = 0; i <= (iX - 1); i++)
+					{
+						subRowData_Syori(9, Frm集計明細New.gudtOutTable_1.Rows[i]);
+					}
+					break;
+				case 10:
+                    iX = Frm集計明細New.gudtOutTable_1.Rows.Count;
+				    for (i = 0; i <= (iX - 1); i++)
+					{
+						// Cases 10 and 11 pass the named constants rather than the literal case
+						// number. Any type check in subRowData_Syori must compare against those
+						// constants.
+						subRowData_Syori(C_得意先, Frm集計明細New.gudtOutTable_1.Rows[i]);
+					}
+					break;
+				case 11:
+                    iX = Frm集計明細New.gudtOutTable_1.Rows.Count;
+				    for (i = 0; i <= (iX - 1); i++)
+					{
+						subRowData_Syori(C_担当者, Frm集計明細New.gudtOutTable_1.Rows[i]);
+					}
+					break;
+				case 12:
+                    iX = Frm集計明細New.gudtOutTable_1.Rows.Count;
+				    for (i = 0; i <= (iX - 1); i++)
+					{
+						subRowData_Syori(12, Frm集計明細New.gudtOutTable_1.Rows[i]);
+					}
+					break;
+			}
+			// This clears only the local reference. The shared form in ModMT2312_Main.gFrm集計明細 and
+			// its table stay in place.
+			Frm集計明細New = null;
+		}
+		/// <summary>
+		/// Merges one detail row into gdtbMain. It can write a per-store row, an all-stores row
+		/// under store 99999, or both, depending on the two flags. If both flags are false, the row
+		/// is read but nothing is written. Values pass through the shared gItemData, which
+		/// subMain_Insert and subMain_Update read, so this must run on one thread at a time.
+		/// </summary>
+		private void subRowData_Syori(int intTYpe, DataRow dROW)
+		{
+			// This key array is reused for both lookups. Element order must match the column order
+			// of gdtbMain's primary key. Rows.Find throws if the table has no primary key.
+			object[] cKey = new object[2];
+			ModMT2312_Main.gItemData.intTENPO = Conversions.ToInteger(dROW["GTENPO"]);
+			ModMT2312_Main.gItemData.intSiire = Conversions.ToInteger(dROW["GSIIRE"]);
+			ModMT2312_Main.gItemData.decKosu = Conversions.ToDecimal(dROW["SIR_KOSU"]);
+			ModMT2312_Main.gItemData.decUkei = Conversions.ToDecimal(dROW["SIR_UKEI"]);
+			ModMT2312_Main.gItemData.decDkei = Conversions.ToDecimal(dROW["SIR_DKEI"]);
+			ModMT2312_Main.gItemData.decH_Kosu = Conversions.ToDecimal(dROW["SIR_H_KOSU"]);
+			ModMT2312_Main.gItemData.decH_Ukei = Conversions.ToDecimal(dROW["SIR_H_UKEI"]);
+			ModMT2312_Main.gItemData.decH_Dkei = Conversions.ToDecimal(dROW["SIR_H_DKEI"]);
+			ModMT2312_Main.gItemData.decB_Kosu = Conversions.ToDecimal(dROW["SIR_B_KOSU"]);
+			ModMT2312_Main.gItemData.decB_Ukei = Conversions.ToDecimal(dROW["SIR_B_UKEI"]);
+			ModMT2312_Main.gItemData.decB_Dkei = Conversions.ToDecimal(dROW["SIR_B_DKEI"]);
+			ModMT2312_Main.gItemData.decN_Kosu = Conversions.ToDecimal(dROW["SIR_N_KOSU"]);
+			ModMT2312_Main.gItemData.decN_Ukei = Conversions.ToDecimal(dROW["SIR_N_UKEI"]);
+			ModMT2312_Main.gItemData.decN_Dkei = Conversions.ToDecimal(dROW["SIR_N_DKEI"]);
+			// The total quantity is the base plus the H quantity. For example, SIR_KOSU 10 and
+			// SIR_H_KOSU -2 give 8.
+			ModMT2312_Main.gItemData.decTotal_Kosu = decimal.Add(Conversions.ToDecimal(dROW["SIR_KOSU"]), Conversions.ToDecimal(dROW["SIR_H_KOSU"]));
+			// UKEI totals add the B amount, while the DKEI total below adds the N amount instead.
+			// The two totals are not built the same way.
+			ModMT2312_Main.gItemData.decTotal_Ukei = decimal.Add(decimal.Add(Conversions.ToDecimal(dROW["SIR_UKEI"]), Conversions.ToDecimal(dROW["SIR_H_UKEI"])), Conversions.ToDecimal(dROW["SIR_B_UKEI"]));
+			ModMT2312_Main.gItemData.decTotal_Dkei = decimal.Add(decimal.Add(Conversions.ToDecimal(dROW["SIR_DKEI"]), Conversions.ToDecimal(dROW["SIR_H_DKEI"])), Conversions.ToDecimal(dROW["SIR_N_DKEI"]));
+			// The budget is read only for these types. For any other type, decYosan is not
+			// assigned here, so it keeps whatever value gItemData already held. The YOS_S_DKEI
+			// column is only required to exist for these types.
+			if (((intTYpe == 1 | intTYpe == 3) | intTYpe == 5) | intTYpe == 7 | intTYpe == 9 | intTYpe == C_担当者)
+			{
+				ModMT2312_Main.gItemData.decYosan = Conversions.ToDecimal(dROW["YOS_S_DKEI"]);
+			}
+			if (ModMT2312_Main.gblnItemTenpo)
+			{
+				cKey[0] = ModMT2312_Main.gItemData.intTENPO;
+				cKey[1] = ModMT2312_Main.gItemData.intSiire;
+				// A hit means an earlier detail row, or an earlier run, already produced this
+				// store and supplier pair. Its amounts are then added in, not replaced.
+				var dROW_master_with_1 = ModMT2312_Main.gdtbMain.Rows.Find(cKey);
+				if (dROW_master_with_1 == null)
+				{
+					subMain_Insert(intTYpe);
+				}
+				else
+				{
+					subMain_Update(intTYpe, dROW_master_with_1);
+				}
+			}
+			// This block must stay after the per-store block. It overwrites intTENPO in the shared
+			// gItemData, and the per-store lookup and insert need the real store code.
+			if (ModMT2312_Main.gblnAllTenpo)
+			{
+				// 99999 is the store code of the all-stores row. Every store's detail for a
+				// supplier accumulates into the single row keyed by 99999 and that supplier. After
+				// this line, gItemData no longer holds the source store.
+				ModMT2312_Main.gItemData.intTENPO = 99999;
+				cKey[0] = ModMT2312_Main.gItemData.intTENPO;
+				cKey[1] = ModMT2312_Main.gItemData.intSiire;
+				var dROW_master_with_2 = ModMT2312_Main.gdtbMain.Rows.Find(cKey);
+				if (dROW_master_with_2 == null)
+				{
+					subMain_Insert(intTYpe);
+				}
+				else
+				{
+					subMain_Update(intTYpe, dROW_master_with_2);
+				}
+			}
+		}
+		/// <summary>
+		/// Creates the summary row for a key not yet in gdtbMain. The key comes from gItemData's
+		/// intTENPO and intSiire, so callers set those first.
+		/// </summary>
+		private void subMain_Insert(int intType)
+		{
+			DataRow dROW = ModMT2312_Main.gdtbMain.NewRow();
+			var dROW_analysis_with_1 = dROW;
+			dROW_analysis_with_1["TENPO"] = ModMT2312_Main.gItemData.intTENPO;
+			dROW_analysis_with_1["SIIRE"] = ModMT2312_Main.gItemData.intSiire;
+			// Every amount column starts at zero so that subMain_Update can add to it. A column
+			// left unset would stay at its default, possibly DBNull, and arithmetic on it would
+			// fail. A new column added to the table needs a zero here as well.
+			dROW_analysis_with_1["D_KOSU"] = 0;
+			dROW_analysis_with_1["D_UKEI"] = 0;
+			dROW_analysis_with_1["D_DKEI"] = 0;
+			dROW_analysis_with_1["D_YOSAN"] = 0;
+			dROW_analysis_with_1["W_KOSU"] = 0;
+			dROW_analysis_with_1["W_UKEI"] = 0;
+			dROW_analysis_with_1["W_DKEI"] = 0;
+			dROW_analysis_with_1["W_YOSAN"] = 0;
+			dROW_analysis_with_1["M_KOSU"] = 0;
+			dROW_analysis_with_1["M_UKEI"] = 0;
+			dROW_analysis_with_1["M_DKEI"] = 0;
+			dROW_analysis_with_1["M_YOSAN"] = 0;
+			dROW_analysis_with_1["K_KOSU"] = 0;
+			dROW_analysis_with_1["K_UKEI"] = 0;
+			dROW_analysis_with_1["K_DKEI"] = 0;
+			dROW_analysis_with_1["K_YOSAN"] = 0;
+			dROW_analysis_with_1["Y_KOSU"] = 0;
+			dROW_analysis_with_1["Y_UKEI"] = 0;
+			dROW_analysis_with_1["Y_DKEI"] = 0;
+			dROW_analysis_with_1["Y_YOSAN"] = 0;
+			dROW_analysis_with_1["KK_KOSU"] = 0;
+			dROW_analysis_with_1["KK_UKEI"] = 0;
+			dROW_analysis_with_1["KK_DKEI"] = 0;
+			dROW_analysis_with_1["KK_YOSAN"] = 0;
+			dROW_analysis_with_1["D_H_KOSU"] = 0;
+			dROW_analysis_with_1["D_H_UKEI"] = 0;
+			dROW_analysis_with_1["D_H_DKEI"] = 0;
+			dROW_analysis_with_1["W_H_KOSU"] = 0;
+			dROW_analysis_with_1["W_H_UKEI"] = 0;
+			dROW_analysis_with_1["W_H_DKEI"] = 0;
+			dROW_analysis_with_1["M_H_KOSU"] = 0;
+			dROW_analysis_with_1["M_H_UKEI"] = 0;
+			dROW_analysis_with_1["M_H_DKEI"] = 0;
+			dROW_analysis_with_1["K_H_KOSU"] = 0;
+			dROW_analysis_with_1["K_H_UKEI"] = 0;
+			dROW_analysis_with_1["K_H_DKEI"] = 0;
+			dROW_analysis_with_1["Y_H_KOSU"] = 0;
+			dROW_analysis_with_1["Y_H_UKEI"] = 0;
+			dROW_analysis_with_1["Y_H_DKEI"] = 0;
+			dROW_analysis_with_1["KK_H_KOSU"] = 0;
+			dROW_analysis_with_1["KK_H_UKEI"] = 0;
+			dROW_analysis_with_1["KK_H_DKEI"] = 0;
+			dROW_analysis_with_1["D_N_KOSU"] = 0;
+			dROW_analysis_with_1["D_N_UKEI"] = 0;
+			dROW_analysis_with_1["D_N_DKEI"] = 0;
+			dROW_analysis_with_1["W_N_KOSU"] = 0;
+			dROW_analysis_with_1["W_N_UKEI"] = 0;
+			dROW_analysis_with_1["W_N_DKEI"] = 0;
+			dROW_analysis_with_1["M_N_KOSU"] = 0;
+			dROW_analysis_with_1["M_N_UKEI"] = 0;
+			dROW_analysis_with_1["M_N_DKEI"] = 0;
+			dROW_analysis_with_1["K_N_KOSU"] = 0;
+			dROW_analysis_with_1["K_N_UKEI"] = 0;
+			dROW_analysis_with_1["K_N_DKEI"] = 0;
+			dROW_analysis_with_1["Y_N_KOSU"] = 0;
+			dROW_analysis_with_1["Y_N_UKEI"] = 0;
+			dROW_analysis_with_1["Y_N_DKEI"] = 0;
+			dROW_analysis_with_1["KK_N_KOSU"] = 0;
+			dROW_analysis_with_1["KK_N_UKEI"] = 0;
+			dROW_analysis_with_1["KK_N_DKEI"] = 0;
+			dROW_analysis_with_1["D_B_KOSU"] = 0;
+			dROW_analysis_with_1["D_B_UKEI"] = 0;
+			dROW_analysis_with_1["D_B_DKEI"] = 0;
+			dROW_analysis_with_1["W_B_KOSU"] = 0;
+			dROW_analysis_with_1["W_B_UKEI"] = 0;
+			dROW_analysis_with_1["W_B_DKEI"] = 0;
+			dROW_analysis_with_1["M_B_KOSU"] = 0;
+			dROW_analysis_with_1["M_B_UKEI"] = 0;
+			dROW_analysis_with_1["M_B_DKEI"] = 0;
+			dROW_analysis_with_1["K_B_KOSU"] = 0;
+			dROW_analysis_with_1["K_B_UKEI"] = 0;
+			dROW_analysis_with_1["K_B_DKEI"] = 0;
+			dROW_analysis_with_1["Y_B_KOSU"] = 0;
+			dROW_analysis_with_1["Y_B_UKEI"] = 0;
+			dROW_analysis_with_1["Y_B_DKEI"] = 0;
+			dROW_analysis_with_1["KK_B_KOSU"] = 0;
+			dROW_analysis_with_1["KK_B_UKEI"] = 0;
+			dROW_analysis_with_1["KK_B_DKEI"] = 0;
+			dROW_analysis_with_1["D_TOTAL_KOSU"] = 0;
+			dROW_analysis_with_1["D_TOTAL_UKEI"] = 0;
+			dROW_analysis_with_1["D_TOTAL_DKEI"] = 0;
+			dROW_analysis_with_1["W_TOTAL_KOSU"] = 0;
+			dROW_analysis_with_1["W_TOTAL_UKEI"] = 0;
+			dROW_analysis_with_1["W_TOTAL_DKEI"] = 0;
+			dROW_analysis_with_1["M_TOTAL_KOSU"] = 0;
+			dROW_analysis_with_1["M_TOTAL_UKEI"] = 0;
+			dROW_analysis_with_1["M_TOTAL_DKEI"] = 0;
+			dROW_analysis_with_1["K_TOTAL_KOSU"] = 0;
+			dROW_analysis_with_1["K_TOTAL_UKEI"] = 0;
+			dROW_analysis_with_1["K_TOTAL_DKEI"] = 0;
+			dROW_analysis_with_1["Y_TOTAL_KOSU"] = 0;
+			dROW_analysis_with_1["Y_TOTAL_UKEI"] = 0;
+			dROW_analysis_with_1["Y_TOTAL_DKEI"] = 0;
+			dROW_analysis_with_1["KK_TOTAL_KOSU"] = 0;
+			dROW_analysis_with_1["KK_TOTAL_UKEI"] = 0;
+			dROW_analysis_with_1["KK_TOTAL_DKEI"] = 0;
+			dROW_analysis_with_1["ZD_KOSU"] = 0;
+			dROW_analysis_with_1["ZD_UKEI"] = 0;
+			dROW_analysis_with_1["ZD_DKEI"] = 0;
+			dROW_analysis_with_1["ZW_KOSU"] = 0;
+			dROW_analysis_with_1["ZW_UKEI"] = 0;
+			dROW_analysis_with_1["ZW_DKEI"] = 0;
+			dROW_analysis_with_1["ZM_KOSU"] = 0;
+			dROW_analysis_with_1["ZM_UKEI"] = 0;
+			dROW_analysis_with_1["ZM_DKEI"] = 0;
+			dROW_analysis_with_1["ZK_KOSU"] = 0;
+			dROW_analysis_with_1["ZK_UKEI"] = 0;
+			dROW_analysis_with_1["ZK_DKEI"] = 0;
+			dROW_analysis_with_1["ZY_KOSU"] = 0;
+			dROW_analysis_with_1["ZY_UKEI"] = 0;
+			dROW_analysis_with_1["ZY_DKEI"] = 0;
+			dROW_analysis_with_1["ZKK_KOSU"] = 0;
+			dROW_analysis_with_1["ZKK_UKEI"] = 0;
+			dROW_analysis_with_1["ZKK_DKEI"] = 0;
+			dROW_analysis_with_1["ZD_H_KOSU"] = 0;
+			dROW_analysis_with_1["ZD_H_UKEI"] = 0;
+			dROW_analysis_with_1["ZD_H_DKEI"] = 0;
+			dROW_analysis_with_1["ZW_H_KOSU"] = 0;
+			dROW_analysis_with_1["ZW_H_UKEI"] = 0;
+			dROW_analysis_with_1["ZW_H_DKEI"] = 0;
+			dROW_analysis_with_1["ZM_H_KOSU"] = 0;
+			dROW_analysis_with_1["ZM_H_UKEI"] = 0;
+			dROW_analysis_with_1["ZM_H_DKEI"] = 0;
+			dROW_analysis_with_1["ZK_H_KOSU"] = 0;
+			dROW_analysis_with_1["ZK_H_UKEI"] = 0;
+			dROW_analysis_with_1["ZK_H_DKEI"] = 0;
+			dROW_analysis_with_1["ZY_H_KOSU"] = 0;
+			dROW_analysis_with_1["ZY_H_UKEI"] = 0;
+			dROW_analysis_with_1["ZY_H_DKEI"] = 0;
+			dROW_analysis_with_1["ZKK_H_KOSU"] = 0;
+			dROW_analysis_with_1["ZKK_H_UKEI"] = 0;
+			dROW_analysis_with_1["ZKK_H_DKEI"] = 0;
+			dROW_analysis_with_1["ZD_N_KOSU"] = 0;
+			dROW_analysis_with_1["ZD_N_UKEI"] = 0;
+			dROW_analysis_with_1["ZD_N_DKEI"] = 0;
+			dROW_analysis_with_1["ZW_N_KOSU"] = 0;
+			dROW_analysis_with_1["ZW_N_UKEI"] = 0;
+			dROW_analysis_with_1["ZW_N_DKEI"] = 0;
+			dROW_analysis_with_1["ZM_N_KOSU"] = 0;
+			dROW_analysis_with_1["ZM_N_UKEI"] = 0;
+			dROW_analysis_with_1["ZM_N_DKEI"] = 0;
+			dROW_analysis_with_1["ZK_N_KOSU"] = 0;
+			dROW_analysis_with_1["ZK_N_UKEI"] = 0;
+			dROW_analysis_with_1["ZK_N_DKEI"] = 0;
+			dROW_analysis_with_1["ZY_N_KOSU"] = 0;
+			dROW_analysis_with_1["ZY_N_UKEI"] = 0;
+			dROW_analysis_with_1["ZY_N_DKEI"] = 0;
+			dROW_analysis_with_1["ZKK_N_KOSU"] = 0;
+			dROW_analysis_with_1["ZKK_N_UKEI"] = 0;
+			dROW_analysis_with_1["ZKK_N_DKEI"] = 0;
+			dROW_analysis_with_1["ZD_B_KOSU"] = 0;
+			dROW_analysis_with_1["ZD_B_UKEI"] = 0;
+			dROW_analysis_with_1["ZD_B_DKEI"] = 0;
+			dROW_analysis_with_1["ZW_B_KOSU"] = 0;
+			dROW_analysis_with_1["ZW_B_UKEI"] = 0;
+			dROW_analysis_with_1["ZW_B_DKEI"] = 0;
+			dROW_analysis_with_1["ZM_B_KOSU"] = 0;
+			dROW_analysis_with_1["ZM_B_UKEI"] = 0;
+			dROW_analysis_with_1["ZM_B_DKEI"] = 0;
+			dROW_analysis_with_1["ZK_B_KOSU"] = 0;
+			dROW_analysis_with_1["ZK_B_UKEI"] = 0;
+			dROW_analysis_with_1["ZK_B_DKEI"] = 0;
+			dROW_analysis_with_1["ZY_B_KOSU"] = 0;
+			dROW_analysis_with_1["ZY_B_UKEI"] = 0;
+			dROW_analysis_with_1["ZY_B_DKEI"] = 0;
+			dROW_analysis_with_1["ZKK_B_KOSU"] = 0;
+			dROW_analysis_with_1["ZKK_B_UKEI"] = 0;
+			dROW_analysis_with_1["ZKK_B_DKEI"] = 0;
+			dROW_analysis_with_1["ZD_TOTAL_KOSU"] = 0;
+			dROW_analysis_with_1["ZD_TOTAL_UKEI"] = 0;
+			dROW_analysis_with_1["ZD_TOTAL_DKEI"] = 0;
+			dROW_analysis_with_1["ZW_TOTAL_KOSU"] = 0;
+			dROW_analysis_with_1["ZW_TOTAL_UKEI"] = 0;
+			dROW_analysis_with_1["ZW_TOTAL_DKEI"] = 0;
+			dROW_analysis_with_1["ZM_TOTAL_KOSU"] = 0;
+			dROW_analysis_with_1["ZM_TOTAL_UKEI"] = 0;
+			dROW_analysis_with_1["ZM_TOTAL_DKEI"] = 0;
+			dROW_analysis_with_1["ZK_TOTAL_KOSU"] = 0;
+			dROW_analysis_with_1["ZK_TOTAL_UKEI"] = 0;
+			dROW_analysis_with_1["ZK_TOTAL_DKEI"] = 0;
+			dROW_analysis_with_1["ZY_TOTAL_KOSU"] = 0;
+			dROW_analysis_with_1["ZY_TOTAL_UKEI"] = 0;
+			dROW_analysis_with_1["ZY_TOTAL_DKEI"] = 0;
+			dROW_analysis_with_1["ZKK_TOTAL_KOSU"] = 0;
+			dROW_analysis_with_1["ZKK_TOTAL_UKEI"] = 0;
+			dROW_analysis_with_1["ZKK_TOTAL_DKEI"] = 0;
+			// The update runs while the row is still detached. The first detail values therefore
+			// land in the zeroed row before it joins the table.
+			subMain_Update(intType, dROW);
+			// After this add, Rows.Find locates the row for the next detail row with the same key.
+			// Adding a second row with this key would throw a ConstraintException, so inserts must
+			// only follow a failed Find.
+			ModMT2312_Main.gdtbMain.Rows.Add(dROW);
+		}
+	}
+	
+}
