@@ -8,6 +8,28 @@ namespace MT2312
 {
 	public partial class mFrmMT2312 : System.Windows.Forms.Form
 	{
+		// The type codes of cases 10 and 11.
+		private const int C_得意先 = 10;
+		private const int C_担当者 = 11;
+		public mFrmMT2312()
+		{
+			InitializeComponent();
+		}
+		/// <summary>
+		/// Sums the details of the twelve period types into gdtbMain, per store, for all stores, or
+		/// both, as the two boxes say.
+		/// </summary>
+		private void btn実行_Click(object sender, EventArgs e)
+		{
+			ModMT2312_Main.gblnItemTenpo = chk店舗別.Checked;
+			ModMT2312_Main.gblnAllTenpo = chk全店.Checked;
+			ModMT2312_Main.gdtbMain.Clear();
+			for (int intType = 1; intType <= 12; intType++)
+			{
+				ModMT2312_Main.gFrm集計明細.subOutTable_Syori(intType);
+				subdtbData_To_dtbMain_Syori(intType);
+			}
+		}
 		/// <summary>
 		/// Feeds every row of gudtOutTable_1 on the shared detail form into gdtbMain. Type only
 		/// picks the code passed on to subRowData_Syori, and every branch reads the same source
@@ -396,6 +418,64 @@ namespace MT2312
 			// Adding a second row with this key would throw a ConstraintException, so inserts must
 			// only follow a failed Find.
 			ModMT2312_Main.gdtbMain.Rows.Add(dROW);
+		}
+		/// <summary>
+		/// Adds the values in gItemData into the row's columns of the type's period. Odd types are
+		/// this year's periods, even types last year's (Z prefix, no YOSAN column).
+		/// </summary>
+		private void subMain_Update(int intType, DataRow dROW)
+		{
+			string strKikan;
+			switch (intType)
+			{
+				case 1:
+					strKikan = "D_";
+					break;
+				case 2:
+					strKikan = "ZD_";
+					break;
+				case 3:
+					strKikan = "W_";
+					break;
+				case 4:
+					strKikan = "ZW_";
+					break;
+				case 5:
+					strKikan = "M_";
+					break;
+				case 6:
+					strKikan = "ZM_";
+					break;
+				case 7:
+					strKikan = "K_";
+					break;
+				case 8:
+					strKikan = "ZK_";
+					break;
+				case 9:
+					strKikan = "Y_";
+					break;
+				case C_得意先:
+					strKikan = "ZY_";
+					break;
+				case C_担当者:
+					strKikan = "KK_";
+					break;
+				case 12:
+					strKikan = "ZKK_";
+					break;
+				default:
+					return;
+			}
+			var udtItem = ModMT2312_Main.gItemData;
+			string[] strKoumoku = { "KOSU", "UKEI", "DKEI", "H_KOSU", "H_UKEI", "H_DKEI", "N_KOSU", "N_UKEI", "N_DKEI", "B_KOSU", "B_UKEI", "B_DKEI", "TOTAL_KOSU", "TOTAL_UKEI", "TOTAL_DKEI", "YOSAN" };
+			decimal[] decValue = { udtItem.decKosu, udtItem.decUkei, udtItem.decDkei, udtItem.decH_Kosu, udtItem.decH_Ukei, udtItem.decH_Dkei, udtItem.decN_Kosu, udtItem.decN_Ukei, udtItem.decN_Dkei, udtItem.decB_Kosu, udtItem.decB_Ukei, udtItem.decB_Dkei, udtItem.decTotal_Kosu, udtItem.decTotal_Ukei, udtItem.decTotal_Dkei, udtItem.decYosan };
+			// Last year's periods stop before YOSAN.
+			int iX = strKikan.StartsWith("Z") ? strKoumoku.Length - 1 : strKoumoku.Length;
+			for (int i = 0; i < iX; i++)
+			{
+				dROW[strKikan + strKoumoku[i]] = decimal.Add(Conversions.ToDecimal(dROW[strKikan + strKoumoku[i]]), decValue[i]);
+			}
 		}
 	}
 	
