@@ -1,9 +1,6 @@
-using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
-using Microsoft.Win32;
 using System;
 using System.Data;
-using System.Runtime.CompilerServices;
 namespace MT2312
 {
 	public partial class mFrmMT2312 : System.Windows.Forms.Form
