@@ -5,9 +5,6 @@ namespace MT2312
 {
 	public partial class mFrmMT2312 : System.Windows.Forms.Form
 	{
-		// The type codes of cases 10 and 11.
-		private const int C_得意先 = 10;
-		private const int C_担当者 = 11;
 		public mFrmMT2312()
 		{
 			InitializeComponent();
@@ -108,17 +105,14 @@ namespace MT2312
                     iX = Frm集計明細New.gudtOutTable_1.Rows.Count;
 				    for (i = 0; i <= (iX - 1); i++)
 					{
-						// Cases 10 and 11 pass the named constants rather than the literal case
-						// number. Any type check in subRowData_Syori must compare against those
-						// constants.
-						subRowData_Syori(C_得意先, Frm集計明細New.gudtOutTable_1.Rows[i]);
+						subRowData_Syori(10, Frm集計明細New.gudtOutTable_1.Rows[i]);
 					}
 					break;
 				case 11:
                     iX = Frm集計明細New.gudtOutTable_1.Rows.Count;
 				    for (i = 0; i <= (iX - 1); i++)
 					{
-						subRowData_Syori(C_担当者, Frm集計明細New.gudtOutTable_1.Rows[i]);
+						subRowData_Syori(11, Frm集計明細New.gudtOutTable_1.Rows[i]);
 					}
 					break;
 				case 12:
@@ -168,7 +162,7 @@ namespace MT2312
 			// The budget is read only for these types. For any other type, decYosan is not
 			// assigned here, so it keeps whatever value gItemData already held. The YOS_S_DKEI
 			// column is only required to exist for these types.
-			if (((intTYpe == 1 | intTYpe == 3) | intTYpe == 5) | intTYpe == 7 | intTYpe == 9 | intTYpe == C_担当者)
+			if (((intTYpe == 1 | intTYpe == 3) | intTYpe == 5) | intTYpe == 7 | intTYpe == 9 | intTYpe == 11)
 			{
 				ModMT2312_Main.gItemData.decYosan = Conversions.ToDecimal(dROW["YOS_S_DKEI"]);
 			}
@@ -451,10 +445,10 @@ namespace MT2312
 				case 9:
 					strKikan = "Y_";
 					break;
-				case C_得意先:
+				case 10:
 					strKikan = "ZY_";
 					break;
-				case C_担当者:
+				case 11:
 					strKikan = "KK_";
 					break;
 				case 12:
