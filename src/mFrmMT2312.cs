@@ -133,7 +133,7 @@ namespace MT2312
 		/// is read but nothing is written. Values pass through the shared gItemData, which
 		/// subMain_Insert and subMain_Update read, so this must run on one thread at a time.
 		/// </summary>
-		private void subRowData_Syori(int intTYpe, DataRow dROW)
+		private void subRowData_Syori(int intType, DataRow dROW)
 		{
 			// This key array is reused for both lookups. Element order must match the column order
 			// of gdtbMain's primary key. Rows.Find throws if the table has no primary key.
@@ -162,7 +162,7 @@ namespace MT2312
 			// The budget is read only for these types. For any other type, decYosan is not
 			// assigned here, so it keeps whatever value gItemData already held. The YOS_S_DKEI
 			// column is only required to exist for these types.
-			if (((intTYpe == 1 | intTYpe == 3) | intTYpe == 5) | intTYpe == 7 | intTYpe == 9 | intTYpe == 11)
+			if (intType == 1 || intType == 3 || intType == 5 || intType == 7 || intType == 9 || intType == 11)
 			{
 				ModMT2312_Main.gItemData.decYosan = Conversions.ToDecimal(dROW["YOS_S_DKEI"]);
 			}
@@ -175,11 +175,11 @@ namespace MT2312
 				var dROWMain = ModMT2312_Main.gdtbMain.Rows.Find(cKey);
 				if (dROWMain == null)
 				{
-					subMain_Insert(intTYpe);
+					subMain_Insert(intType);
 				}
 				else
 				{
-					subMain_Update(intTYpe, dROWMain);
+					subMain_Update(intType, dROWMain);
 				}
 			}
 			// This block must stay after the per-store block. It overwrites intTENPO in the shared
@@ -195,11 +195,11 @@ namespace MT2312
 				var dROWMain = ModMT2312_Main.gdtbMain.Rows.Find(cKey);
 				if (dROWMain == null)
 				{
-					subMain_Insert(intTYpe);
+					subMain_Insert(intType);
 				}
 				else
 				{
-					subMain_Update(intTYpe, dROWMain);
+					subMain_Update(intType, dROWMain);
 				}
 			}
 		}
