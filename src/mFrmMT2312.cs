@@ -154,11 +154,11 @@ namespace MT2312
 			ModMT2312_Main.gItemData.decN_Dkei = Conversions.ToDecimal(dROW["SIR_N_DKEI"]);
 			// The total quantity is the base plus the H quantity. For example, SIR_KOSU 10 and
 			// SIR_H_KOSU -2 give 8.
-			ModMT2312_Main.gItemData.decTotal_Kosu = decimal.Add(Conversions.ToDecimal(dROW["SIR_KOSU"]), Conversions.ToDecimal(dROW["SIR_H_KOSU"]));
+			ModMT2312_Main.gItemData.decTotal_Kosu = Conversions.ToDecimal(dROW["SIR_KOSU"]) + Conversions.ToDecimal(dROW["SIR_H_KOSU"]);
 			// UKEI totals add the B amount, while the DKEI total below adds the N amount instead.
 			// The two totals are not built the same way.
-			ModMT2312_Main.gItemData.decTotal_Ukei = decimal.Add(decimal.Add(Conversions.ToDecimal(dROW["SIR_UKEI"]), Conversions.ToDecimal(dROW["SIR_H_UKEI"])), Conversions.ToDecimal(dROW["SIR_B_UKEI"]));
-			ModMT2312_Main.gItemData.decTotal_Dkei = decimal.Add(decimal.Add(Conversions.ToDecimal(dROW["SIR_DKEI"]), Conversions.ToDecimal(dROW["SIR_H_DKEI"])), Conversions.ToDecimal(dROW["SIR_N_DKEI"]));
+			ModMT2312_Main.gItemData.decTotal_Ukei = Conversions.ToDecimal(dROW["SIR_UKEI"]) + Conversions.ToDecimal(dROW["SIR_H_UKEI"]) + Conversions.ToDecimal(dROW["SIR_B_UKEI"]);
+			ModMT2312_Main.gItemData.decTotal_Dkei = Conversions.ToDecimal(dROW["SIR_DKEI"]) + Conversions.ToDecimal(dROW["SIR_H_DKEI"]) + Conversions.ToDecimal(dROW["SIR_N_DKEI"]);
 			// The budget is read only for these types. For any other type, decYosan is not
 			// assigned here, so it keeps whatever value gItemData already held. The YOS_S_DKEI
 			// column is only required to exist for these types.
@@ -464,7 +464,7 @@ namespace MT2312
 			int iX = strKikan.StartsWith("Z") ? strKoumoku.Length - 1 : strKoumoku.Length;
 			for (int i = 0; i < iX; i++)
 			{
-				dROW[strKikan + strKoumoku[i]] = decimal.Add(Conversions.ToDecimal(dROW[strKikan + strKoumoku[i]]), decValue[i]);
+				dROW[strKikan + strKoumoku[i]] = Conversions.ToDecimal(dROW[strKikan + strKoumoku[i]]) + decValue[i];
 			}
 		}
 	}
