@@ -123,9 +123,6 @@ namespace MT2312
 					}
 					break;
 			}
-			// This clears only the local reference. The shared form in ModMT2312_Main.gFrm集計明細 and
-			// its table stay in place.
-			Frm集計明細New = null;
 		}
 		/// <summary>
 		/// Merges one detail row into gdtbMain. It can write a per-store row, an all-stores row
