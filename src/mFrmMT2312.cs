@@ -167,7 +167,7 @@ namespace MT2312
 			{
 				cKey[0] = ModMT2312_Main.gItemData.intTENPO;
 				cKey[1] = ModMT2312_Main.gItemData.intSiire;
-				// A hit means an earlier detail row, or an earlier run, already produced this
+				// A hit means an earlier detail row of this run already produced this
 				// store and supplier pair. Its amounts are then added in, not replaced.
 				var dROWMain = ModMT2312_Main.gdtbMain.Rows.Find(cKey);
 				if (dROWMain == null)
